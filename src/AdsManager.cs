@@ -64,6 +64,8 @@ public class AdsManager : MonoBehaviour
 	
 	public void Init()
     {
+        this.InitializeIDs();
+        this.bannerView = new BannerView[Configuration.SharedInstance.Banners.Length];
     }
 
     public void DisableAllAds()
@@ -260,6 +262,7 @@ public class AdsManager : MonoBehaviour
 		{
 			this.bannerView[index].Hide();
 			this.bannerView[index].Destroy();
+			this.bannerView[index] = null;
 		}
 	}
 
@@ -282,6 +285,7 @@ public class AdsManager : MonoBehaviour
             {
                 bannerView[i].Hide();
                 bannerView[i].Destroy();
+                bannerView[i] = null;
             }
         }
     }
@@ -625,5 +629,18 @@ public class AdsManager : MonoBehaviour
 
     private void InitializeIDs()
     {
+        this.admobBannerID = AdKeysController.AdmobBannerID;
+        this.admobInterstitialID = AdKeysController.AdmobInterstitialID;
+        this.unityAdsID = AdKeysController.UnityAdsID;
+        this.chartboostAppID = AdKeysController.ChartboostAppID;
+        this.chartboostAppSignature = AdKeysController.ChartboostAppSignature;
+        this.appLovinAppID = AdKeysController.ApplovinAppID;
+        this.adColonyAppID = AdKeysController.AdColonyAppID;
+        this.vungleAppID = AdKeysController.VungleAppID;
+        this.unityRewardedVideoZoneID = AdKeysController.UnityRewardedVideoZoneID;
+        this.adColonyVideoZoneID = AdKeysController.AdColonyVideoZoneID;
+        this.adColonyRewardedVideoZoneID = AdKeysController.AdColonyRewardedVideoZoneID;
+        this.vungleVideoPlacementID = AdKeysController.VungleVideoPlacementID;
+        this.vungleRewardedVideoPlacementID = AdKeysController.VungleRewardedVideoPlacementID;
     }
 }
