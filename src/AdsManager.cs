@@ -275,6 +275,7 @@ public class AdsManager : MonoBehaviour
                 bannerView[i].Hide();
             }
         }
+        AppLovin.HideAd();
     }
 
     public void DestroyAllBanners()
@@ -288,6 +289,7 @@ public class AdsManager : MonoBehaviour
                 bannerView[i] = null;
             }
         }
+        AppLovin.HideAd();
     }
 
     private void ShowAds()

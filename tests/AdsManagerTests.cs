@@ -81,6 +81,8 @@ public class AdsManagerTests
         Assert.Equal("AppLovin: ShowAd x -10000, y -50000\n", Output(() => Manager.ShowBanner(0)));
         Assert.Equal("AppLovin: ShowAd x -10000, y -40000\n", Output(() => Manager.ShowBanner(1)));
         Assert.Equal("AppLovin: HideAd\n", Output(() => Manager.HideBanner(0)));
+        Assert.Equal("AppLovin: HideAd\n", Output(Manager.HideAllBanners));
+        Assert.Equal("AppLovin: HideAd\n", Output(Manager.DisableAllAds));
     }
 
     [Fact]
